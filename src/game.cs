@@ -60,7 +60,7 @@ public class game : MonoBehaviour
 	{
 	}
 	
-	virtual public void FixedUpdate()
+	virtual public void LateUpdate()
 	{
 		if (canShoot)
 		{
@@ -73,7 +73,7 @@ public class game : MonoBehaviour
 				mousePos2 = Input.mousePosition;
 				showLine = true;
 				// tirar runs up to its first yield at once, so canShoot is already false before
-				// the next physics step.
+				// the next frame.
 				StartCoroutine(tirar());
 			}
 		}
@@ -88,8 +88,8 @@ public class game : MonoBehaviour
 		// Dividing by coefX and coefY lets the same relative swipe give the same impulse on any
 		// screen size. redY tunes the vertical part apart from fuerzaRed.
 		bola3D.AddForce(new Vector3(mousePosDIF.x / fuerzaRed / coefX, -mousePosDIF.y / redY / coefY, 0), ForceMode.Impulse);
-		textoFX.text = @"Fuerza X : " + (-mousePosDIF.x / fuerzaRed);
-		textoFY.text = @"Fuerza y : " + (-mousePosDIF.y / redY);
+		textoFX.text = @"Fuerza X : " + (mousePosDIF.x / fuerzaRed / coefX);
+		textoFY.text = @"Fuerza y : " + (-mousePosDIF.y / redY / coefY);
 		angle = Vector3.Angle(mousePos1, mousePos2);
 		textoAngle.text = @"Angle: " + angle + @" Magnitude: " + mousePosDIF.sqrMagnitude;
 		mousePosDIF = Vector3.zero;

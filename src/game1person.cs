@@ -45,7 +45,7 @@ public class game1person : MonoBehaviour
 		textRedY.text = @"Red. yForce: " + redY;
 	}
 	
-	virtual public void FixedUpdate()
+	virtual public void LateUpdate()
 	{
 		if (canShoot)
 		{

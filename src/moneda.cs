@@ -22,15 +22,15 @@ public class moneda : MonoBehaviour
 	
 	virtual public void Update()
 	{
-		// Spins for the first three seconds of Time.time, then marks the spin finished.
-		if (!(Time.time >= 3))
+		// Spins for the first three seconds after the scene loads, then marks the spin finished.
+		if (!(Time.timeSinceLevelLoad >= 3))
 		{
 			transform.Rotate(fuerzaRot * Vector3.up * Time.deltaTime);
 			finVueltas = false;
 		}
 		else
 		{
-			if (!(Time.time <= 3))
+			if (!(Time.timeSinceLevelLoad <= 3))
 			{
 				finVueltas = true;
 			}
@@ -46,9 +46,9 @@ public class moneda : MonoBehaviour
 			if (playerSaca == 0)
 			{
 				int rotY = 180;
-				var rotation = transform.rotation;
+				var rotation = transform.localEulerAngles;
 				rotation.y = rotY;
-				transform.rotation = rotation;
+				transform.localEulerAngles = rotation;
 				yield return new WaitForSeconds(1);
 				peloto.transform.position = spawn1.position;
 				peloto.SetActive(true);
@@ -61,9 +61,9 @@ public class moneda : MonoBehaviour
 				if (playerSaca == 1)
 				{
 					var rotY = 0;
-					var rotation = transform.rotation;
+					var rotation = transform.localEulerAngles;
 					rotation.y = rotY;
-					transform.rotation = rotation;
+					transform.localEulerAngles = rotation;
 					yield return new WaitForSeconds(1);
 					peloto.transform.position = spawn2.position;
 					peloto.SetActive(true);

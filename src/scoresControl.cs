@@ -45,14 +45,14 @@ public class scoresControl : MonoBehaviour
 		}
 		if ((check11 == check) && (other.gameObject.name == "canasta12"))
 		{
-			check12 = false;
+			check11 = false;
 			// Hoop 1 scores for the visitor, hoop 2 for the local side.
 			scoresV++;
 			dunkImage.SetActive(true);
 		}
 		if ((check21 == check) && (other.gameObject.name == "canasta22"))
 		{
-			check22 = false;
+			check21 = false;
 			scoresL++;
 			dunkImage.SetActive(true);
 		}

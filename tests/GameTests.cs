@@ -34,8 +34,9 @@ public class GameTests
 		for (var i = 0; i < 30 && turnos.Count < 2; i++)
 		{
 			Application.LoadLevel("basketGame");
+			Engine.Run(3);
 			Assert.Null(GameObject.Find("ball"));
-			Engine.Run(5);
+			Engine.Run(2);
 			var ball = GameObject.Find("ball");
 			var turno = ball.GetComponent<game>().turno;
 			Assert.Equal(GameObject.Find("spawn" + turno).transform.position, ball.transform.position);
@@ -57,8 +58,8 @@ public class GameTests
 		gameScript.camara.transform.localEulerAngles = new Vector3(0, 30, 0);
 		Program.Command("swipe 100 100 300 400");
 		Assert.Equal(new Vector3(200 / 20f / 2, -300 / 20f / 2, 0), body.velocity);
-		Assert.Equal("Fuerza X : -10", Text("textoFX"));
-		Assert.Equal("Fuerza y : -15", Text("textoFY"));
+		Assert.Equal("Fuerza X : 5", Text("textoFX"));
+		Assert.Equal("Fuerza y : -7.5", Text("textoFY"));
 		Assert.Equal("Angle: " + Vector3.Angle(new Vector3(100, 100, 0), new Vector3(300, 400, 0)) + " Magnitude: 130000", Text("textoAngle"));
 		Program.Command("swipe 100 100 500 500");
 		Assert.Equal(new Vector3(5, -7.5f, 0), body.velocity);
@@ -75,6 +76,7 @@ public class GameTests
 	{
 		StartBasketGame();
 		Program.Command("enter canasta21");
+		Program.Command("enter canasta22");
 		Program.Command("enter canasta22");
 		Engine.Run(0.1f);
 		Assert.Equal("1", Text("textLocal"));

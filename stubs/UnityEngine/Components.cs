@@ -50,11 +50,6 @@ namespace UnityEngine
 		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
 	}
 
-	public struct Quaternion
-	{
-		public float y;
-	}
-
 	public struct Color
 	{
 		public float r;
@@ -79,7 +74,6 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation;
 		public Vector3 localEulerAngles;
 
 		public void Rotate(Vector3 eulers) => localEulerAngles += eulers;

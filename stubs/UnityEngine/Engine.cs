@@ -89,7 +89,7 @@ namespace UnityEngine
 
 		public static List<GameObject> scene = new List<GameObject>();
 		internal static List<Routine> routines = new List<Routine>();
-		internal static int frames;
+		internal static int frames, levelFrames;
 
 		// Calls an engine message by name, as the engine does; a returned IEnumerator runs as a coroutine.
 		public static bool Send(MonoBehaviour behaviour, string message, params object[] args)
@@ -118,7 +118,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frames++;
-			foreach (var message in new[] { "Start", "FixedUpdate", "Update" })
+			foreach (var message in new[] { "Start", "Update", "LateUpdate" })
 			{
 				foreach (var behaviour in scene.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList())
 				{
@@ -162,6 +162,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime = 0.02f;
 		public static float time => Engine.frames * deltaTime;
+		public static float timeSinceLevelLoad => (Engine.frames - Engine.levelFrames) * deltaTime;
 	}
 
 	public class WaitForSeconds
@@ -199,6 +200,7 @@ namespace UnityEngine
 			{
 				Object.Destroy(o);
 			}
+			Engine.levelFrames = Engine.frames;
 			Debug.Log("LoadLevel " + name);
 			levels[name]();
 		}
