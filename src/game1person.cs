@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
 using UnityEngine.UI;
 

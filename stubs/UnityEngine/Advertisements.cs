@@ -17,11 +17,3 @@ namespace UnityEngine.Advertisements
 		}
 	}
 }
-
-// The scripts import Boo.Lang; a namespace needs one type to exist.
-namespace Boo.Lang
-{
-	class Marker
-	{
-	}
-}
