@@ -32,8 +32,4 @@ public class JSadsUnidad : MonoBehaviour
 			Advertisement.Show();
 		}
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

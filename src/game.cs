@@ -157,8 +157,4 @@ public class game : MonoBehaviour
 		bola3D.WakeUp();
 		canShoot = true;
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

@@ -103,8 +103,4 @@ public class game1person : MonoBehaviour
 		yield return new WaitForSeconds(2);
 		canShoot = true;
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

@@ -34,8 +34,4 @@ public class line2 : MonoBehaviour
 			lineRenderer.SetPosition(i, pos);
 		}
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

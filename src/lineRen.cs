@@ -69,8 +69,4 @@ public class lineRen : MonoBehaviour
 		myPoints = new Vector3[newPoints.Length];
 		myPoints = newPoints;
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

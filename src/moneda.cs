@@ -73,8 +73,4 @@ public class moneda : MonoBehaviour
 			}
 		}
 	}
-	
-	virtual public void Main()
-	{
-	}
 }

@@ -63,8 +63,4 @@ public class scoresControl : MonoBehaviour
 		check11 = false;
 		check21 = false;
 	}
-	
-	virtual public void Main()
-	{
-	}
 }
