@@ -9,7 +9,7 @@ public class lineRen : MonoBehaviour
 	
 	virtual public void Start()
 	{
-		lineRenderer = (LineRenderer)GetComponent(typeof(LineRenderer));
+		lineRenderer = GetComponent<LineRenderer>();
 		lineRenderer.SetWidth(0.4f, 0.4f);
 	}
 	
@@ -45,8 +45,8 @@ public class lineRen : MonoBehaviour
 	
 	virtual public void AddPoint()
 	{
-		Vector3[] newPoints = null;
-		int i = default(int);
+		Vector3[] newPoints;
+		int i = 0;
 		if (myPoints == null)
 		{
 			newPoints = new Vector3[1];
@@ -66,7 +66,6 @@ public class lineRen : MonoBehaviour
 		// After the copy loop, i equals the old length, so this fills the new last slot. With no
 		// previous points it is 0.
 		newPoints[i] = Camera.main.ScreenToWorldPoint(mousePosTouch);
-		myPoints = new Vector3[newPoints.Length];
 		myPoints = newPoints;
 	}
 }

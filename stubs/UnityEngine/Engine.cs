@@ -38,7 +38,6 @@ namespace UnityEngine
 		public void SetActive(bool value) => activeSelf = value;
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -59,7 +58,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 	}
 
 	public class MonoBehaviour : Component
