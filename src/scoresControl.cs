@@ -33,7 +33,6 @@ public class scoresControl : MonoBehaviour
 	
 	virtual public IEnumerator OnTriggerEnter(Collider other)
 	{
-		var check = true;
 		// A basket counts only when the ball enters a hoop's first trigger and then its second.
 		if (other.gameObject.name == "canasta11")
 		{
@@ -43,14 +42,14 @@ public class scoresControl : MonoBehaviour
 		{
 			check21 = true;
 		}
-		if ((check11 == check) && (other.gameObject.name == "canasta12"))
+		if (check11 && (other.gameObject.name == "canasta12"))
 		{
 			check11 = false;
 			// Hoop 1 scores for the visitor, hoop 2 for the local side.
 			scoresV++;
 			dunkImage.SetActive(true);
 		}
-		if ((check21 == check) && (other.gameObject.name == "canasta22"))
+		if (check21 && (other.gameObject.name == "canasta22"))
 		{
 			check21 = false;
 			scoresL++;
