@@ -23,14 +23,14 @@ public class moneda : MonoBehaviour
 	virtual public void Update()
 	{
 		// Spins for the first three seconds after the scene loads, then marks the spin finished.
-		if (!(Time.timeSinceLevelLoad >= 3))
+		if (Time.timeSinceLevelLoad < 3)
 		{
 			transform.Rotate(fuerzaRot * Vector3.up * Time.deltaTime);
 			finVueltas = false;
 		}
 		else
 		{
-			if (!(Time.timeSinceLevelLoad <= 3))
+			if (Time.timeSinceLevelLoad > 3)
 			{
 				finVueltas = true;
 			}
@@ -45,9 +45,8 @@ public class moneda : MonoBehaviour
 		{
 			if (playerSaca == 0)
 			{
-				int rotY = 180;
 				var rotation = transform.localEulerAngles;
-				rotation.y = rotY;
+				rotation.y = 180;
 				transform.localEulerAngles = rotation;
 				yield return new WaitForSeconds(1);
 				peloto.transform.position = spawn1.position;
@@ -60,9 +59,8 @@ public class moneda : MonoBehaviour
 			{
 				if (playerSaca == 1)
 				{
-					var rotY = 0;
 					var rotation = transform.localEulerAngles;
-					rotation.y = rotY;
+					rotation.y = 0;
 					transform.localEulerAngles = rotation;
 					yield return new WaitForSeconds(1);
 					peloto.transform.position = spawn2.position;
