@@ -86,9 +86,10 @@ public class game : MonoBehaviour
 		canShoot = false;
 		// Dividing by coefX and coefY lets the same relative swipe give the same impulse on any
 		// screen size. redY tunes the vertical part apart from fuerzaRed.
-		bola3D.AddForce(new Vector3(mousePosDIF.x / fuerzaRed / coefX, -mousePosDIF.y / redY / coefY, 0), ForceMode.Impulse);
-		textoFX.text = @"Fuerza X : " + (mousePosDIF.x / fuerzaRed / coefX);
-		textoFY.text = @"Fuerza y : " + (-mousePosDIF.y / redY / coefY);
+		var fuerza = new Vector3(mousePosDIF.x / fuerzaRed / coefX, -mousePosDIF.y / redY / coefY, 0);
+		bola3D.AddForce(fuerza, ForceMode.Impulse);
+		textoFX.text = @"Fuerza X : " + fuerza.x;
+		textoFY.text = @"Fuerza y : " + fuerza.y;
 		angle = Vector3.Angle(mousePos1, mousePos2);
 		textoAngle.text = @"Angle: " + angle + @" Magnitude: " + mousePosDIF.sqrMagnitude;
 		mousePosDIF = Vector3.zero;
